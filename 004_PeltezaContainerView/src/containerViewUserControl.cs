@@ -477,7 +477,7 @@ namespace Pelteza.Container.View
                 return RESULT_ERROR;
             }
 
-            return RESULT_SUCCESS;
+            return RESULT_ERROR;
         }
         //! Просмотр зашифрованного контейнера
         private bool ViewEncryptedContainer(byte[] encryptedCms)
@@ -511,7 +511,7 @@ namespace Pelteza.Container.View
                 return RESULT_ERROR;
             }
 
-            return RESULT_SUCCESS;
+            return RESULT_ERROR;
         }
         //! Раскодирование CMS конверта
         private static bool ViewMsg(byte[] encodedSignedCms)
@@ -597,7 +597,10 @@ namespace Pelteza.Container.View
                 _recColl = _envcms.RecipientInfos;
 
                 //Расшифровываем информацию
-                _envcms.Decrypt(_envcms.RecipientInfos[0]);
+                X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadOnly);
+                _envcms.Decrypt(_envcms.RecipientInfos[0], store.Certificates);
+                store.Close();
                 return _envcms.Encode();
             }
 
@@ -713,11 +716,9 @@ namespace Pelteza.Container.View
                 //-> сертификат
                 senderCertNode[x] = new TreeNode("Сертификат");
                 twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes.Add(senderCertNode[x]);
-                // Signer x is mapped to the certificate at index x + (certificates - signers),
-                // counting from the end of the certificate collection in signer order. For
-                // example, 5 certificates and 2 signers give indices 3 and 4. The context menu
-                // commands index _certColl with this value.
-                senderCertNode[x].Tag = x + (_certColl.Count - _senderColl.Count);
+                // The context menu commands index _certColl with the position of signer x's
+                // certificate.
+                senderCertNode[x].Tag = _certColl.IndexOf(_senderColl[x].Certificate);
 
                 serialNode[x] = new TreeNode("Серийный номер: " + _senderColl[x].Certificate.SerialNumber);
                 // j is 4 here, the certificate node after the version, hash, signed and unsigned

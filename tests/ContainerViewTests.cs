@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Windows.Forms;
+using Pelteza.Certificates.Check;
+using Pelteza.Container.View;
+using Xunit;
+
+namespace ZalbeVik.Tests
+{
+    [Collection("UI")]
+    public class ContainerViewTests
+    {
+        internal static byte[] SignedDocument(string text)
+        {
+            SignedCms cms = new SignedCms(new ContentInfo(Encoding.UTF8.GetBytes(text)), false);
+            CmsSigner signer = new CmsSigner(TestCertificates.User);
+            signer.SignedAttributes.Add(new Pkcs9DocumentName("Письмо"));
+            cms.ComputeSignature(signer);
+            return cms.Encode();
+        }
+
+        internal static TreeView TreeOf(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                TreeView tree = child as TreeView ?? TreeOf(child);
+                if (tree != null) return tree;
+            }
+            return null;
+        }
+
+        private static List<string> Texts(TreeNodeCollection nodes)
+        {
+            List<string> texts = new List<string>();
+            foreach (TreeNode node in nodes)
+            {
+                texts.Add(node.Text);
+                texts.AddRange(Texts(node.Nodes));
+            }
+            return texts;
+        }
+
+        [Fact]
+        public void ViewOfASignedDocumentFillsItsPartsAndTree()
+        {
+            containerViewUserControl view = new containerViewUserControl();
+            view.View(Convert.ToBase64String(SignedDocument("Привет")), 0);
+
+            Assert.Equal("Привет", Encoding.UTF8.GetString(view.Content));
+            Assert.Single(view.Signers);
+            Assert.Equal(TestCertificates.User.SerialNumber, view.Certs[0].SerialNumber);
+            List<string> tree = Texts(TreeOf(view).Nodes);
+            Assert.Contains("Имя документа: Письмо", tree);
+            Assert.Contains("Серийный номер: " + TestCertificates.User.SerialNumber, tree);
+        }
+
+        [Fact]
+        public void AnEncryptedDocumentIsDecryptedAfterTheUserAgrees()
+        {
+            EnvelopedCms envelope = new EnvelopedCms(new ContentInfo(SignedDocument("Тайна")));
+            envelope.Encrypt(new CmsRecipient(TestCertificates.User));
+            containerViewUserControl view = new containerViewUserControl();
+
+            List<string> boxes = Dialogs.Answer(DialogResult.Yes,
+                () => view.View(Convert.ToBase64String(envelope.Encode()), 1));
+
+            Assert.Equal(new[] { "Просмотр контейнера" }, boxes);
+            Assert.Equal("Тайна", Encoding.UTF8.GetString(view.Content));
+        }
+
+        [Fact]
+        public void ADamagedDocumentShowsTheErrorBox()
+        {
+            containerViewUserControl view = new containerViewUserControl();
+            byte[] damaged = SignedDocument("Привет");
+            Array.Resize(ref damaged, damaged.Length / 2);
+
+            List<string> boxes = Dialogs.Answer(DialogResult.OK, () => view.View(Convert.ToBase64String(damaged), 0));
+
+            Assert.Equal(new[] { "Ошибка" }, boxes);
+        }
+
+        [Fact]
+        public void TheChainOfACertificateUnderATrustedRootHolds()
+        {
+            CertificateUserControl control = new CertificateUserControl();
+
+            Assert.True(control.VerifyChain(TestCertificates.User));
+            Assert.Same(TestCertificates.User, control.Certificate);
+        }
+
+        [Fact]
+        public void TheChainOfACertificateUnderAnUntrustedRootFailsWithItsStatus()
+        {
+            CertificateUserControl control = new CertificateUserControl();
+
+            Assert.False(control.VerifyChain(TestCertificates.Other));
+            Assert.Contains(X509ChainStatusFlags.UntrustedRoot, control.ChainStatus);
+        }
+    }
+
+    [CollectionDefinition("UI", DisableParallelization = true)]
+    public class UICollection { }
+}

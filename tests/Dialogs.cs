@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ZalbeVik.Tests
+{
+    /// <summary>Answers the message boxes that an action opens, as a user would.</summary>
+    public static class Dialogs
+    {
+        /// <summary>Runs the action, presses the button <paramref name="answer"/> on each message box it opens, and returns the boxes' captions.</summary>
+        public static List<string> Answer(DialogResult answer, Action action)
+        {
+            List<string> captions = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (form.GetType().FullName.Contains("MessageBox") && form.Visible)
+                    {
+                        captions.Add(form.Text);
+                        // Mono's message box names its buttons after their results.
+                        foreach (Control control in form.Controls)
+                            if (control is Button && control.Text == answer.ToString())
+                                ((Button)control).PerformClick();
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return captions;
+        }
+    }
+}
