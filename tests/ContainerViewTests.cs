@@ -16,7 +16,7 @@ namespace ZalbeVik.Tests
         internal static byte[] SignedDocument(string text)
         {
             SignedCms cms = new SignedCms(new ContentInfo(Encoding.UTF8.GetBytes(text)), false);
-            CmsSigner signer = new CmsSigner(TestCertificates.User);
+            CmsSigner signer = new CmsSigner(TestEnvironment.User);
             signer.SignedAttributes.Add(new Pkcs9DocumentName("Письмо"));
             cms.ComputeSignature(signer);
             return cms.Encode();
@@ -51,17 +51,17 @@ namespace ZalbeVik.Tests
 
             Assert.Equal("Привет", Encoding.UTF8.GetString(view.Content));
             Assert.Single(view.Signers);
-            Assert.Equal(TestCertificates.User.SerialNumber, view.Certs[0].SerialNumber);
+            Assert.Equal(TestEnvironment.User.SerialNumber, view.Certs[0].SerialNumber);
             List<string> tree = Texts(TreeOf(view).Nodes);
             Assert.Contains("Имя документа: Письмо", tree);
-            Assert.Contains("Серийный номер: " + TestCertificates.User.SerialNumber, tree);
+            Assert.Contains("Серийный номер: " + TestEnvironment.User.SerialNumber, tree);
         }
 
         [Fact]
         public void AnEncryptedDocumentIsDecryptedAfterTheUserAgrees()
         {
             EnvelopedCms envelope = new EnvelopedCms(new ContentInfo(SignedDocument("Тайна")));
-            envelope.Encrypt(new CmsRecipient(TestCertificates.User));
+            envelope.Encrypt(new CmsRecipient(TestEnvironment.User));
             containerViewUserControl view = new containerViewUserControl();
 
             List<string> boxes = Dialogs.Answer(DialogResult.Yes,
@@ -88,8 +88,8 @@ namespace ZalbeVik.Tests
         {
             CertificateUserControl control = new CertificateUserControl();
 
-            Assert.True(control.VerifyChain(TestCertificates.User));
-            Assert.Same(TestCertificates.User, control.Certificate);
+            Assert.True(control.VerifyChain(TestEnvironment.User));
+            Assert.Same(TestEnvironment.User, control.Certificate);
         }
 
         [Fact]
@@ -97,7 +97,7 @@ namespace ZalbeVik.Tests
         {
             CertificateUserControl control = new CertificateUserControl();
 
-            Assert.False(control.VerifyChain(TestCertificates.Other));
+            Assert.False(control.VerifyChain(TestEnvironment.Other));
             Assert.Contains(X509ChainStatusFlags.UntrustedRoot, control.ChainStatus);
         }
     }

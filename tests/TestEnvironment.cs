@@ -6,18 +6,21 @@ using System.Security.Cryptography.X509Certificates;
 namespace ZalbeVik.Tests
 {
     /// <summary>
-    /// The certificates that make-certs.sh puts into Mono's stores, made once a run in a store folder
-    /// of the run's own (XDG_CONFIG_HOME), so that the user's own stores are not touched.
+    /// The tests' own folder for Mono's certificate stores (XDG_CONFIG_HOME), registry (MONO_REGISTRY_PATH)
+    /// and user settings (XDG_DATA_HOME), so that the user's own are not touched; and the certificates
+    /// that make-certs.sh puts into those stores, made once a run.
     /// </summary>
-    public static class TestCertificates
+    public static class TestEnvironment
     {
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "zalbevik-tests-" + Guid.NewGuid().ToString("N"));
-        public static readonly X509Certificate2 User, Other, Recipient, Ca;
+        public static readonly X509Certificate2 User, NbruUser, Other, Recipient, Ca;
 
-        static TestCertificates()
+        static TestEnvironment()
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Folder, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Folder, "data"));
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
             ProcessStartInfo start = new ProcessStartInfo("bash", "make-certs.sh \"" + Folder + "\"");
             start.UseShellExecute = false;
             start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -27,10 +30,14 @@ namespace ZalbeVik.Tests
                 if (script.ExitCode != 0) throw new InvalidOperationException("make-certs.sh failed");
             }
             User = FromStore(StoreName.My, "Идентификатор: 12345");
+            NbruUser = FromStore(StoreName.My, "ID: 777");
             Other = FromStore(StoreName.My, "Other User");
             Recipient = FromStore(StoreName.AddressBook, "Recipient User");
             Ca = FromStore(StoreName.Root, "ZalbeVik Test CA");
         }
+
+        /// <summary>Sets the environment up, where a test touches the registry or the settings first.</summary>
+        public static void Prepare() { }
 
         private static X509Certificate2 FromStore(StoreName name, string subject)
         {
