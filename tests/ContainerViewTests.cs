@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -22,14 +23,14 @@ namespace ZalbeVik.Tests
             return cms.Encode();
         }
 
+        internal static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
         internal static TreeView TreeOf(Control control)
         {
-            foreach (Control child in control.Controls)
-            {
-                TreeView tree = child as TreeView ?? TreeOf(child);
-                if (tree != null) return tree;
-            }
-            return null;
+            return Descendants(control).OfType<TreeView>().Single();
         }
 
         private static List<string> Texts(TreeNodeCollection nodes)
