@@ -78,7 +78,7 @@ namespace System.Security.Cryptography.X509Certificates
             form.MinimizeBox = false;
             form.MaximizeBox = false;
             form.ShowInTaskbar = false;
-            form.StartPosition = FormStartPosition.CenterParent;
+            form.StartPosition = FormStartPosition.CenterScreen;
             return form;
         }
 

@@ -653,8 +653,7 @@ namespace ZalbeVikTest
 				return;
 			}
 			byte[] Origin = System.Convert.FromBase64String(cert);
-			X509Certificate2 Cert = new X509Certificate2();
-			Cert.Import(Origin);
+			X509Certificate2 Cert = new X509Certificate2(Origin);
 			if (Cert!=null)
 			{
 				X509Certificate2UI.DisplayCertificate(Cert);
@@ -675,8 +674,7 @@ namespace ZalbeVikTest
 			cms_certs.Capacity = scerts.Length;
 			for (int i=0;i < scerts.Length;i++)
 			{
-				X509Certificate2 Cert=new X509Certificate2();
-				Cert.Import(System.Convert.FromBase64String(scerts[i]));
+				X509Certificate2 Cert=new X509Certificate2(System.Convert.FromBase64String(scerts[i]));
 				cms_certs.Insert(i,Cert);
 			}
 			// The dialog is used only to browse the certificates, and its selection is not read.
@@ -700,8 +698,7 @@ namespace ZalbeVikTest
 			cms_certs.Capacity = scerts.Length;
 			for (int i=0;i < scerts.Length;i++)
 			{
-				X509Certificate2 Cert=new X509Certificate2();
-				Cert.Import(System.Convert.FromBase64String(scerts[i]));
+				X509Certificate2 Cert=new X509Certificate2(System.Convert.FromBase64String(scerts[i]));
 				cms_certs.Insert(i,Cert);
 			}
 			X509Certificate2Collection scol=X509Certificate2UI.SelectFromCollection
@@ -725,8 +722,7 @@ namespace ZalbeVikTest
 				return;
 			}
 			byte[] Origin = System.Convert.FromBase64String(scert);
-			X509Certificate2 Cert = new X509Certificate2();
-			Cert.Import(Origin);
+			X509Certificate2 Cert = new X509Certificate2(Origin);
 			if (Cert!=null)
 			{
 				X509Certificate2UI.DisplayCertificate(Cert);
@@ -742,8 +738,7 @@ namespace ZalbeVikTest
 				return;
 			}
 			byte[] Origin = System.Convert.FromBase64String(scert);
-			X509Certificate2 Cert = new X509Certificate2();
-			Cert.Import(Origin);
+			X509Certificate2 Cert = new X509Certificate2(Origin);
 			if (Cert!=null)
 			{
 				X509Certificate2UI.DisplayCertificate(Cert);
@@ -759,8 +754,7 @@ namespace ZalbeVikTest
 				return;
 			}
 			byte[] Origin = System.Convert.FromBase64String(scert);
-			X509Certificate2 Cert = new X509Certificate2();
-			Cert.Import(Origin);
+			X509Certificate2 Cert = new X509Certificate2(Origin);
 			if (Cert!=null)
 			{
 				X509Certificate2UI.DisplayCertificate(Cert);
@@ -996,9 +990,8 @@ namespace ZalbeVikTest
 			X509Certificate2 Cert = null;
 			for (int i=0;i < stemp.Length;i++)
 			{
-				Cert = new X509Certificate2();
 				byte[] ss = System.Convert.FromBase64String(stemp[i]);
-				Cert.Import(ss);
+				Cert = new X509Certificate2(ss);
 				_cmscertscoll.Add(Cert);
 				// Shows the simple subject name. The full certificate is opened through
 				// lbSigners_SelectedIndexChanged.
