@@ -618,8 +618,9 @@ namespace ZalbeVik
         "\\"+Resource.ZALBEVIK;
 
       GetCORSystemDirectory(sb, sb.Capacity, ref v);
+      g_NETPath = Convert.ToString(sb);
       regasm_Path = 
-        Convert.ToString(sb) +
+        g_NETPath +
         "\\"+Resource.REGASM;
 
       if(!File.Exists(regasm_Path))
@@ -784,6 +785,8 @@ namespace ZalbeVik
     {
       gbEncrypt.Enabled = cbEncrypt.Checked;
       st.Encrypt = cbEncrypt.Checked;
+      if(pageEncrypt.Visible)
+        ZalbeVikWiz.NextEnabled = !(cbEncrypt.Checked && encryptCert == null);
     }
 
     private void btEncryptBrowse_Click(object sender, System.EventArgs e)
