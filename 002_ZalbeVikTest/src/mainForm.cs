@@ -675,7 +675,7 @@ namespace ZalbeVikTest
 			for (int i=0;i < scerts.Length;i++)
 			{
 				X509Certificate2 Cert=new X509Certificate2(System.Convert.FromBase64String(scerts[i]));
-				cms_certs.Insert(i,Cert);
+				cms_certs.Add(Cert);
 			}
 			// The dialog is used only to browse the certificates, and its selection is not read.
 			X509Certificate2Collection scol=X509Certificate2UI.SelectFromCollection
@@ -699,7 +699,7 @@ namespace ZalbeVikTest
 			for (int i=0;i < scerts.Length;i++)
 			{
 				X509Certificate2 Cert=new X509Certificate2(System.Convert.FromBase64String(scerts[i]));
-				cms_certs.Insert(i,Cert);
+				cms_certs.Add(Cert);
 			}
 			X509Certificate2Collection scol=X509Certificate2UI.SelectFromCollection
 				(
