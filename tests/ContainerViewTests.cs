@@ -18,6 +18,7 @@ namespace ZalbeVik.Tests
         {
             SignedCms cms = new SignedCms(new ContentInfo(Encoding.UTF8.GetBytes(text)), false);
             CmsSigner signer = new CmsSigner(TestEnvironment.User);
+            signer.IncludeOption = X509IncludeOption.WholeChain;
             signer.SignedAttributes.Add(new Pkcs9DocumentName("Письмо"));
             cms.ComputeSignature(signer);
             return cms.Encode();
@@ -52,10 +53,14 @@ namespace ZalbeVik.Tests
 
             Assert.Equal("Привет", Encoding.UTF8.GetString(view.Content));
             Assert.Single(view.Signers);
-            Assert.Equal(TestEnvironment.User.SerialNumber, view.Certs[0].SerialNumber);
-            List<string> tree = Texts(TreeOf(view).Nodes);
+            Assert.Equal(2, view.Certs.Count);
+            TreeNode signer = TreeOf(view).Nodes[0].Nodes[3].Nodes[0];
+            List<string> tree = Texts(signer.Nodes);
             Assert.Contains("Имя документа: Письмо", tree);
             Assert.Contains("Серийный номер: " + TestEnvironment.User.SerialNumber, tree);
+            // the signer's certificate node, for the check and view commands
+            TreeNode certificate = signer.Nodes[4];
+            Assert.Equal(TestEnvironment.User, view.Certs[(int)certificate.Tag]);
         }
 
         [Fact]
@@ -73,15 +78,17 @@ namespace ZalbeVik.Tests
         }
 
         [Fact]
-        public void ADamagedDocumentShowsTheErrorBox()
+        public void ADamagedDocumentShowsTheErrorBoxAndNothingElse()
         {
-            containerViewUserControl view = new containerViewUserControl();
             byte[] damaged = SignedDocument("Привет");
+            new containerViewUserControl().View(Convert.ToBase64String(damaged), 0);
+            containerViewUserControl view = new containerViewUserControl();
             Array.Resize(ref damaged, damaged.Length / 2);
 
             List<string> boxes = Dialogs.Answer(DialogResult.OK, () => view.View(Convert.ToBase64String(damaged), 0));
 
             Assert.Equal(new[] { "Ошибка" }, boxes);
+            Assert.Empty(TreeOf(view).Nodes);
         }
 
         [Fact]

@@ -8,7 +8,8 @@ namespace ZalbeVik.Tests
     /// <summary>Answers the message boxes that an action opens, as a user would.</summary>
     public static class Dialogs
     {
-        /// <summary>Runs the action, presses the button <paramref name="answer"/> on each message box it opens, and returns the boxes' captions.</summary>
+        /// <summary>Runs the action, presses the button <paramref name="answer"/> on each message box it opens
+        /// (OK where it has none), and returns the boxes' captions.</summary>
         public static List<string> Answer(DialogResult answer, Action action)
         {
             List<string> captions = new List<string>();
@@ -20,10 +21,11 @@ namespace ZalbeVik.Tests
                     if (form.GetType().FullName.Contains("MessageBox") && form.Visible)
                     {
                         captions.Add(form.Text);
-                        // Mono's message box names its buttons after their results.
-                        foreach (Control control in form.Controls)
-                            if (control is Button && control.Text == answer.ToString())
-                                ((Button)control).PerformClick();
+                        // Mono's message box names its buttons after their results; a box without the
+                        // button asked for is closed with OK, so that the test goes on and fails.
+                        Button[] buttons = form.Controls.OfType<Button>().ToArray();
+                        (buttons.FirstOrDefault(button => button.Text == answer.ToString())
+                            ?? buttons.First(button => button.Text == "OK")).PerformClick();
                     }
             };
             timer.Start();
