@@ -25,5 +25,21 @@ namespace ZalbeVik.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void TheMultiSignTabListsTheSignersOfTheDocumentInItsBox()
+        {
+            using (ZalbeVikTest.mainForm form = new ZalbeVikTest.mainForm())
+            {
+                form.Show();
+                Control Named(string name) => ContainerViewTests.Descendants(form).Single(control => control.Name == name);
+
+                Named("rtbMultyCms").Text = Convert.ToBase64String(ContainerViewTests.SignedDocument("Привет"));
+
+                Assert.Equal(new object[] { "Петров Петр Идентификатор: 12345" }, ((ListBox)Named("lbSigners")).Items.Cast<object>());
+                Assert.Equal("Привет", Named("rtbCmsSource").Text);
+                form.Close();
+            }
+        }
     }
 }
