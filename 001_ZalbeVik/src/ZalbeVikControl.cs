@@ -77,8 +77,7 @@ namespace ZalbeVik
         #region Подпись
         public string SignMessage(string content, string serialNumber)
         {
-            return Run(Resource.TEXT_OK_SIGN, Resource.TEXT_ERROR_SIGN, "",
-                () => Sign(NewCms(Convert.FromBase64String(content)), serialNumber, null, null));
+            return SignMessage(content, serialNumber, null, null);
         }
 
         public string SignMessage(string content, string serialNumber, string name, string description)
@@ -95,7 +94,7 @@ namespace ZalbeVik
 
         public string AddCmsSign(string cms, string serialNumber)
         {
-            return Run(Resource.TEXT_OK_SIGN, Resource.TEXT_ERROR_SIGN, "", () => Sign(DecodeCms(cms), serialNumber, null, null));
+            return AddCmsSign(cms, serialNumber, null, null);
         }
 
         public string AddCmsSign(string cms, string serialNumber, string name, string description)
@@ -321,7 +320,7 @@ namespace ZalbeVik
             return content;
         }
 
-        // Подпись документа сертификатом из личного хранилища; имя и описание добавляются, если заданы
+        // Подпись документа сертификатом из личного хранилища; имя и описание добавляются, если заданы (не null)
         private string Sign(SignedCms cms, string serialNumber, string name, string description)
         {
             X509Certificate2 certificate = FindInStore(StoreName.My, X509FindType.FindBySerialNumber, serialNumber);
