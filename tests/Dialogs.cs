@@ -9,8 +9,9 @@ namespace ZalbeVik.Tests
     public static class Dialogs
     {
         /// <summary>Runs the action, presses the button <paramref name="answer"/> on each message box it opens
-        /// (OK where it has none), and returns the boxes' captions.</summary>
-        public static List<string> Answer(DialogResult answer, Action action)
+        /// (OK where it has none), hands each other dialog to <paramref name="dialog"/>, and returns the boxes'
+        /// captions.</summary>
+        public static List<string> Answer(DialogResult answer, Action action, Action<Form> dialog = null)
         {
             List<string> captions = new List<string>();
             Timer timer = new Timer();
@@ -27,6 +28,8 @@ namespace ZalbeVik.Tests
                         (buttons.FirstOrDefault(button => button.Text == answer.ToString())
                             ?? buttons.First(button => button.Text == "OK")).PerformClick();
                     }
+                    else if (form.Modal && form.Visible && dialog != null)
+                        dialog(form);
             };
             timer.Start();
             try { action(); }

@@ -30,3 +30,5 @@ certmgr -add -c -p 1 My user.pfx >/dev/null
 certmgr -add -c -p 1 My nbru.pfx >/dev/null
 certmgr -add -c -p 1 My other.pfx >/dev/null
 certmgr -add -c AddressBook recipient.cer >/dev/null
+# the code opens the personal store as both My and MY, which are two folders under Mono
+ln -s My "$XDG_CONFIG_HOME/.mono/certs/MY"

@@ -423,6 +423,19 @@ namespace ZalbeVikTest
 			tbVerifyRes.Text = "OK";
 		}
 
+		private void rtbCms_TextChanged(object sender, System.EventArgs e)
+		{
+			// A created, pasted or edited document can be verified.
+			if (rtbCms.Text != "")
+			{
+				btVerifyCms.Enabled = true;
+			}
+			else
+			{
+				btVerifyCms.Enabled = false;
+			}
+		}
+
 		private void btViewCheck_Click(object sender, System.EventArgs e)
 		{
 			viewcontainerForm VCF=new viewcontainerForm(_sCmsCheck,0);
@@ -607,6 +620,7 @@ namespace ZalbeVikTest
 			if (res=="")
 			{
 				MessageBox.Show(ascli.ErrorMsg,"Ошибка");
+				return;
 			}
 			else
 			{
@@ -630,13 +644,12 @@ namespace ZalbeVikTest
 
 		private void btExport_Click(object sender, System.EventArgs e)
 		{
-			saveFileDialog.ShowDialog();
-			if (saveFileDialog.FileName != "")
+			if (saveFileDialog.ShowDialog() == DialogResult.OK && saveFileDialog.FileName != "")
 			{
+				// The base64 document of the box is decoded before the file is opened, so the file
+				// holds the binary PKCS#7 bytes rather than text.
+				byte[] Array = System.Convert.FromBase64String(rtbMultyCms.Text);
 				FileStream fs = (FileStream)saveFileDialog.OpenFile();
-				// The base64 document is decoded, so the file holds the binary PKCS#7 bytes rather
-				// than text.
-				byte[] Array = System.Convert.FromBase64String(_sCmsCheck);
 				fs.Write(Array, 0, Array.Length);
 				fs.Close();
 			}
@@ -1444,6 +1457,7 @@ namespace ZalbeVikTest
 			this.rtbCms.TabIndex = 3;
 			this.rtbCms.Text = "";
 			this.toolTip.SetToolTip(this.rtbCms, "Тестовый документ в формате BASE64");
+			this.rtbCms.TextChanged += new System.EventHandler(this.rtbCms_TextChanged);
 			// 
 			// btCreateCms
 			// 
