@@ -63,11 +63,13 @@ namespace ZalbeVik.Tests
             Assert.Equal(TestEnvironment.User, view.Certs[(int)certificate.Tag]);
         }
 
-        [Fact]
-        public void AnEncryptedDocumentIsDecryptedAfterTheUserAgrees()
+        [Theory]
+        [InlineData(SubjectIdentifierType.IssuerAndSerialNumber)]
+        [InlineData(SubjectIdentifierType.SubjectKeyIdentifier)]
+        public void AnEncryptedDocumentIsDecryptedAfterTheUserAgrees(SubjectIdentifierType recipientIdentifier)
         {
             EnvelopedCms envelope = new EnvelopedCms(new ContentInfo(SignedDocument("Тайна")));
-            envelope.Encrypt(new CmsRecipient(TestEnvironment.User));
+            envelope.Encrypt(new CmsRecipient(recipientIdentifier, TestEnvironment.User));
             containerViewUserControl view = new containerViewUserControl();
 
             List<string> boxes = Dialogs.Answer(DialogResult.Yes,
@@ -89,6 +91,15 @@ namespace ZalbeVik.Tests
 
             Assert.Equal(new[] { "Ошибка" }, boxes);
             Assert.Empty(TreeOf(view).Nodes);
+
+            // the same inside an envelope: the tree shows the envelope alone, and there is nothing to export
+            EnvelopedCms envelope = new EnvelopedCms(new ContentInfo(damaged));
+            envelope.Encrypt(new CmsRecipient(TestEnvironment.User));
+            boxes = Dialogs.Answer(DialogResult.Yes, () => view.View(Convert.ToBase64String(envelope.Encode()), 1));
+
+            Assert.Equal(new[] { "Просмотр контейнера", "Ошибка" }, boxes);
+            Assert.StartsWith("Зашифрованный конверт", TreeOf(view).Nodes[0].Text);
+            Assert.False(Descendants(view).OfType<ToolStrip>().Single().Items[0].Enabled);
         }
 
         [Fact]

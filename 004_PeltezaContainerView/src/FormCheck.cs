@@ -18,10 +18,9 @@ namespace Pelteza.Container.View {
         private System.Windows.Forms.Button btOK;
 
         /// <summary>
-        /// Static, so every formCheck shares this field: constructing a second dialog replaces the
-        /// certificate an open one views and checks.
+        /// The certificate this dialog views and checks.
         /// </summary>
-        private static X509Certificate2 _cert;
+        private X509Certificate2 _cert;
 
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {

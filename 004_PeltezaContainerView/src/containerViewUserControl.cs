@@ -826,13 +826,19 @@ namespace Pelteza.Container.View
                     recParamsNode[x] = new TreeNode("Параметры получателя:");
                     twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes.Add(recParamsNode[x]);
 
-                    //--- IssuerName, SerialNumber
-                    X509IssuerSerial item = (X509IssuerSerial)_recColl[x].RecipientIdentifier.Value;
-                    issuerNameNode[x] = new TreeNode("Издатель сертификата: " + item.IssuerName);
-                    // Nodes[1] is the parameters node, added after the version node at index 0.
-                    twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes[1].Nodes.Add(issuerNameNode[x]);
-                    serialNode[x] = new TreeNode("Серийный номер сертификата: " + item.SerialNumber);
-                    twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes[1].Nodes.Add(serialNode[x]);
+                    //--- IssuerName, SerialNumber, or the subject key identifier
+                    if (_recColl[x].RecipientIdentifier.Type == SubjectIdentifierType.IssuerAndSerialNumber)
+                    {
+                        X509IssuerSerial item = (X509IssuerSerial)_recColl[x].RecipientIdentifier.Value;
+                        issuerNameNode[x] = new TreeNode("Издатель сертификата: " + item.IssuerName);
+                        // Nodes[1] is the parameters node, added after the version node at index 0.
+                        twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes[1].Nodes.Add(issuerNameNode[x]);
+                        serialNode[x] = new TreeNode("Серийный номер сертификата: " + item.SerialNumber);
+                        twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes[1].Nodes.Add(serialNode[x]);
+                    }
+                    else
+                        twContainer.Nodes[0].Nodes[i].Nodes[x].Nodes[1].Nodes.Add(
+                            new TreeNode("Идентификатор ключа сертификата: " + _recColl[x].RecipientIdentifier.Value));
                     j++;
                     // ->Тип получателя
                     recTypeNode[x] = new TreeNode("Тип протокола: " + _recColl[x].Type);
