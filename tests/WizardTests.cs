@@ -55,6 +55,32 @@ namespace ZalbeVik.Tests
         }
 
         [Fact]
+        public void OnTheEncryptionPageNextWaitsForACertificateOnlyWhileEncryptionIsOn()
+        {
+            TestEnvironment.Prepare();
+            Settings stored = new Settings();
+            stored.SignName = "ID: 777";
+            stored.Encrypt = false;
+            stored.Save();
+
+            using (ZalbeVikWizard wizard = new ZalbeVikWizard())
+            {
+                wizard.Show();
+                Button next = ButtonOf(wizard, "Далее >");
+                next.PerformClick();
+                next.PerformClick();
+                CheckBox encrypt = ContainerViewTests.Descendants(wizard).OfType<CheckBox>().Single(box => box.Text == "Использовать шифрование документа");
+
+                Assert.True(encrypt.Visible && next.Enabled);
+                encrypt.Checked = true;
+                Assert.False(next.Enabled);
+                encrypt.Checked = false;
+                Assert.True(next.Enabled);
+                wizard.Close();
+            }
+        }
+
+        [Fact]
         public void TheWizardStoresWhatTheSettingsHoldForTheComponentAndAsksBeforeCancelling()
         {
             TestEnvironment.Prepare();

@@ -128,6 +128,14 @@ namespace ZalbeVik
       }
     }
 
+    internal static string MSG_REGASM_FAILED
+    {
+      get
+      {
+        return ResourceManager.GetString("MSG_REGASM_FAILED", resourceCulture);
+      }
+    }
+
     internal static string MSG_SIGNCERT_MESSAGE
     {
       get
@@ -549,7 +557,8 @@ namespace ZalbeVik
     private void ZalbeVikWizard_Finish(object sender, System.EventArgs e)
     {
       Save();
-      RegOLE();
+      if(!RegOLE())
+        return;
 
       MessageBox.Show(
         Resource.MSG_FINISH,
@@ -603,9 +612,10 @@ namespace ZalbeVik
           Resource.REGKEY_VALUE_CRYPTCERTNUM, 
           encryptCert.SerialNumber);  
 
+      RegKeyTransCrypt.Close();
     }
 
-    public void RegOLE()
+    public bool RegOLE()
     {
 
       string ZalbeVik_Path = "";
@@ -631,7 +641,7 @@ namespace ZalbeVik
           MessageBoxButtons.OK,
           MessageBoxIcon.Error);
         
-        return;
+        return false;
       }
 
       if(!File.Exists(ZalbeVik_Path))
@@ -643,7 +653,7 @@ namespace ZalbeVik
           MessageBoxButtons.OK,
           MessageBoxIcon.Error);
 
-        return;
+        return false;
       }
 
 
@@ -654,13 +664,27 @@ namespace ZalbeVik
           "\\"+Resource.REGASM, true);
         
 
-        System.Diagnostics.Process.Start(Resource.REGASM, Resource.ZALBEVIK);
+        System.Diagnostics.Process regasm =
+          System.Diagnostics.Process.Start(Resource.REGASM, Resource.ZALBEVIK);
+        regasm.WaitForExit();
+        if(regasm.ExitCode != 0)
+        {
+          MessageBox.Show(
+            String.Format(Resource.MSG_REGASM_FAILED,
+            Resource.ZALBEVIK, regasm.ExitCode),
+            this.Text,
+            MessageBoxButtons.OK,
+            MessageBoxIcon.Error);
+
+          return false;
+        }
       }
       catch(System.ComponentModel.Win32Exception Ex)
       {
         throw    Ex;
       }
 
+      return true;
     }
 
     public X509Certificate2 GetSignerCert(string signName)
