@@ -308,19 +308,19 @@ namespace Pelteza.Container.View
             // _containerType keeps its current value, whether set through ContainerType or left
             // from an earlier call.
             if (cext.ToUpper() == Resource.SIGN_EXT.ToUpper())
-                _containerType = 0;
+                _containerType = (int)CmsType.CmsSigned;
             else if (cext.ToUpper() == Resource.ENSIGN_EXT.ToUpper())
-                _containerType = 1;
+                _containerType = (int)CmsType.CmsEncrypted;
 
             try
             {
-                byte[] array = File.ReadAllBytes((string)_containerName);
+                byte[] containerBytes = File.ReadAllBytes(_containerName);
 
                 // Types other than 0 and 1 leave both panes unchanged.
-                if (_containerType == 0)
+                if (_containerType == (int)CmsType.CmsSigned)
                 {
                     //Декодируем подписанное сообщение
-                    if (!ViewSignedContainer(array))
+                    if (!ViewSignedContainer(containerBytes))
                     {
                         btExportContent.Enabled = false;
                     }
@@ -346,10 +346,10 @@ namespace Pelteza.Container.View
                         }
                     }
                 }
-                else if (_containerType == 1)
+                else if (_containerType == (int)CmsType.CmsEncrypted)
                 {
                     //Декодируем зашифрованное сообщение
-                    if (!ViewEncryptedContainer(array))
+                    if (!ViewEncryptedContainer(containerBytes))
                     {
                         btExportContent.Enabled = false;
                     }
@@ -378,7 +378,7 @@ namespace Pelteza.Container.View
             }
             catch (Exception e)
             {
-                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + (String)e.Message);
+                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + e.Message);
             }
         }
         ///
@@ -388,14 +388,14 @@ namespace Pelteza.Container.View
         {
             try
             {
-                byte[] array = System.Convert.FromBase64String(Container);
+                byte[] containerBytes = System.Convert.FromBase64String(Container);
                 // The type comes from the argument, not from _containerType: 0 for signed, 1 for
                 // encrypted, and any other value shows nothing. FromBase64String throws
                 // FormatException on malformed text, which the catch below reports.
-                if (Type == 0)
+                if (Type == (int)CmsType.CmsSigned)
                 {
                     //Декодируем подписанное сообщение
-                    if (!ViewSignedContainer(array))
+                    if (!ViewSignedContainer(containerBytes))
                     {
                         btExportContent.Enabled = false;
                     }
@@ -421,10 +421,10 @@ namespace Pelteza.Container.View
                         }
                     }
                 }
-                else if (Type == 1)
+                else if (Type == (int)CmsType.CmsEncrypted)
                 {
                     //Декодируем зашифрованное сообщение
-                    if (!ViewEncryptedContainer(array))
+                    if (!ViewEncryptedContainer(containerBytes))
                     {
                         btExportContent.Enabled = false;
                     }
@@ -450,7 +450,7 @@ namespace Pelteza.Container.View
             }
             catch (Exception e)
             {
-                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + (String)e.Message);
+                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + e.Message);
             }
         }
         /// <summary>
@@ -473,7 +473,7 @@ namespace Pelteza.Container.View
             }
             catch (Exception e)
             {
-                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + (String)e.Message);
+                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + e.Message);
                 return RESULT_ERROR;
             }
 
@@ -507,7 +507,7 @@ namespace Pelteza.Container.View
             }
             catch (Exception e)
             {
-                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + (String)e.Message);
+                ErrorMsg(Resource.ERROR_PROCESS_RESTORE + e.Message);
                 return RESULT_ERROR;
             }
 
