@@ -148,17 +148,17 @@ namespace ZalbeVikTest
 		private string _sCmsSign = "";
 		/// <summary>
 		/// This is an index into cbFindMode, passed unchanged to the Find*Certificate calls, so the
-		/// order of the combo items is the contract. The value 1 preselects the second item.
+		/// order of the combo items is the contract. FindBySubjectName preselects the second item.
 		/// </summary>
-		private int _findMode = 1;
+		private int _findMode = (int)X509FindType.FindBySubjectName;
 		private X509Certificate2 _checkCert = null;
 		private string _fieldName = "";
 		private string _fieldContent = "";
 		/// <summary>
 		/// This is an index into cbIncludeOption, assigned to ascli.IncludeOption before every
-		/// signing call. The value 2 preselects the third item.
+		/// signing call. EndCertOnly preselects the third item.
 		/// </summary>
-		private int _includeOption = 2;
+		private int _includeOption = (int)X509IncludeOption.EndCertOnly;
 		private System.ComponentModel.IContainer components = null;
 
 		public mainForm()
@@ -299,7 +299,7 @@ namespace ZalbeVikTest
 
 		private void btViewCms_Click(object sender, System.EventArgs e)
 		{
-			viewcontainerForm VCF=new viewcontainerForm(_sCms,0);
+			viewcontainerForm VCF=new viewcontainerForm(_sCms,(int)CmsType.CmsSigned);
 			VCF.ShowDialog();  
 		}
 		#endregion
@@ -438,7 +438,7 @@ namespace ZalbeVikTest
 
 		private void btViewCheck_Click(object sender, System.EventArgs e)
 		{
-			viewcontainerForm VCF=new viewcontainerForm(_sCmsCheck,0);
+			viewcontainerForm VCF=new viewcontainerForm(_sCmsCheck,(int)CmsType.CmsSigned);
 			VCF.ShowDialog();  
 		}
 
@@ -600,7 +600,7 @@ namespace ZalbeVikTest
 
 		private void btViewMultySign_Click(object sender, System.EventArgs e)
 		{
-			viewcontainerForm VCF=new viewcontainerForm(rtbMultyCms.Text,0);
+			viewcontainerForm VCF=new viewcontainerForm(rtbMultyCms.Text,(int)CmsType.CmsSigned);
 			VCF.ShowDialog();  
 		}
 
@@ -648,9 +648,9 @@ namespace ZalbeVikTest
 			{
 				// The base64 document of the box is decoded before the file is opened, so the file
 				// holds the binary PKCS#7 bytes rather than text.
-				byte[] Array = System.Convert.FromBase64String(rtbMultyCms.Text);
-				FileStream fs = (FileStream)saveFileDialog.OpenFile();
-				fs.Write(Array, 0, Array.Length);
+				byte[] document = System.Convert.FromBase64String(rtbMultyCms.Text);
+				Stream fs = saveFileDialog.OpenFile();
+				fs.Write(document, 0, document.Length);
 				fs.Close();
 			}
 		}
