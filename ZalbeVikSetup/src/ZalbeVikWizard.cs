@@ -309,7 +309,7 @@ namespace ZalbeVik
       this.btSignBrowse.TabIndex = 1;
       this.btSignBrowse.Text = "...";
       this.btSignBrowse.UseVisualStyleBackColor = true;
-      this.btSignBrowse.Click += new System.EventHandler(this.tbSignBrowse_Click);
+      this.btSignBrowse.Click += new System.EventHandler(this.btSignBrowse_Click);
       // 
       // tbSignName
       // 
@@ -541,7 +541,6 @@ namespace ZalbeVik
 
     private void ZalbeVikWizard_BeforeSwitchPages(object sender, pelteza.controls.Wizard.BeforeSwitchPagesEventArgs e)
     {
-      pelteza.controls.WizardPage oldPage = this.ZalbeVikWiz.Pages[e.OldIndex];
     }
 
     private void ZalbeVikWizard_Cancel(object sender, System.ComponentModel.CancelEventArgs e)
@@ -743,7 +742,7 @@ namespace ZalbeVik
 
     }
 
-    private void tbSignBrowse_Click(object sender, System.EventArgs e)
+    private void btSignBrowse_Click(object sender, System.EventArgs e)
     {
       X509Store store;
       X509Certificate2Collection fcollection;
@@ -759,16 +758,16 @@ namespace ZalbeVik
         X509FindType.FindBySubjectName,
         tbSignName.Text, false);
 
-      X509Certificate2Collection Text2 =
+      X509Certificate2Collection selected =
         X509Certificate2UI.SelectFromCollection(
         scollection,
         Resource.MSG_CERT_TITLE,
         Resource.MSG_SIGNCERT_MESSAGE,
         X509SelectionFlag.SingleSelection);
 
-      if(Text2.Count > 0)
+      if(selected.Count > 0)
       {
-        signerCert = Text2[0];
+        signerCert = selected[0];
         tbSignName.Text = signerCert.GetNameInfo(
         X509NameType.SimpleName, false); 
               
@@ -830,16 +829,16 @@ namespace ZalbeVik
         X509FindType.FindBySubjectName,
         tbEncryptName.Text, false);
 
-      X509Certificate2Collection Text2 =
+      X509Certificate2Collection selected =
         X509Certificate2UI.SelectFromCollection(
         scollection,
         Resource.MSG_CERT_TITLE,
         Resource.MSG_CRYPTCERT_MESSAGE,
         X509SelectionFlag.SingleSelection);
 
-      if(Text2.Count > 0)
+      if(selected.Count > 0)
       {
-        encryptCert = Text2[0];
+        encryptCert = selected[0];
         tbEncryptName.Text = encryptCert.GetNameInfo(
         X509NameType.SimpleName, false); 
               
