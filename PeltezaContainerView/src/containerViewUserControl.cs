@@ -24,7 +24,7 @@ namespace Pelteza.Container.View
         /// </summary>
         private static string _containerName = "";                                  // полное имя контейнера
         private static byte[] _containerContent = null;                             // содержимое контейнера
-        private static int _containerType = 0;                                      // тип контейнера
+        private static int _containerType = (int)CmsType.CmsSigned;                 // тип контейнера
         private static int _version = 0;                                            // версия
         private static SignerInfoCollection _senderColl = null;                     // набор отправителей
         private static RecipientInfoCollection _recColl = null;                     // набор получателей
