@@ -34,20 +34,19 @@ namespace ZalbeVik.Tests
             using (ZalbeVikTest.mainForm form = new ZalbeVikTest.mainForm())
             {
                 form.Show();
-                Control Named(string name) => TestBenchTests.Named(form, name);
                 byte[] document = ContainerViewTests.SignedDocument("Привет");
 
-                Named("rtbMultyCms").Text = Convert.ToBase64String(document);
-                ((TabControl)Named("tabControl1")).SelectedTab = (TabPage)Named("pageMSign");
+                Named(form, "rtbMultyCms").Text = Convert.ToBase64String(document);
+                ((TabControl)Named(form, "tabControl1")).SelectedTab = (TabPage)Named(form, "pageMSign");
 
-                Assert.Equal(new object[] { "Петров Петр Идентификатор: 12345" }, ((ListBox)Named("lbSigners")).Items.Cast<object>());
-                Assert.Equal("Привет", Named("rtbCmsSource").Text);
+                Assert.Equal(new object[] { "Петров Петр Идентификатор: 12345" }, ((ListBox)Named(form, "lbSigners")).Items.Cast<object>());
+                Assert.Equal("Привет", Named(form, "rtbCmsSource").Text);
                 // the document of the box goes to the file named in the save dialog; a cancelled dialog writes nothing
                 string file = Path.Combine(TestEnvironment.Folder, "export.p7m");
-                Dialogs.Answer(DialogResult.Yes, ((Button)Named("btExport")).PerformClick, dialog => Save(dialog, file));
+                Dialogs.Answer(DialogResult.Yes, ((Button)Named(form, "btExport")).PerformClick, dialog => Save(dialog, file));
                 Assert.Equal(document, File.ReadAllBytes(file));
                 File.WriteAllText(file, "");
-                Dialogs.Answer(DialogResult.Yes, ((Button)Named("btExport")).PerformClick, dialog => Save(dialog, null));
+                Dialogs.Answer(DialogResult.Yes, ((Button)Named(form, "btExport")).PerformClick, dialog => Save(dialog, null));
                 Assert.Empty(File.ReadAllBytes(file));
                 form.Close();
             }
